@@ -88,9 +88,7 @@ namespace Agilent.B1500.Nls.Messages {
 
         private string Qualify(string memberName) {
             // For example, the key entry becomes
-            // "Agilent.B1500.Nls.Messages.MessageIdCatalogException+key" when Type.Delimiter is
-            // '+'... Type.Delimiter is '.', giving
-            // "Agilent.B1500.Nls.Messages.MessageIdCatalogException.key".
+            // "Agilent.B1500.Nls.Messages.MessageIdCatalogException.key", as Type.Delimiter is '.'.
             return GetType().FullName + Type.Delimiter + memberName;
         }
     }
