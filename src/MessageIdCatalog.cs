@@ -28,7 +28,7 @@ namespace Agilent.B1500.Nls.Messages {
 
                 // Only a boxed int is accepted; a string or other type stored under the key counts
                 // as not found, so the unboxing cast below cannot fail.
-                if (result == null || (!(result is int))) {
+                if (!(result is int)) {
                     throw new MessageIdCatalogException(key);
                 }
 
