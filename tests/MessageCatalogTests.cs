@@ -1,7 +1,5 @@
-using System;
 using System.Globalization;
 using System.Runtime.Serialization;
-using Agilent.B1500.Nls.Messages;
 using Xunit;
 
 namespace Agilent.B1500.Nls.Messages.Tests {
